@@ -15,6 +15,8 @@ public class GSConfig : MonoBehaviour
         // Each Awake overwrites the static reference, so the last instance to wake is the one
         // kept.
         obj = this;
+        GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
     }
 
     private static GSConfig obj;
@@ -67,7 +69,7 @@ public class GSConfig : MonoBehaviour
     public static string LeaderBoardID = "LEADERBOARD_ID";
     public static string ACH_1 = "ACHIEVEMENT_1_ID";
     public static string ACH_2 = "ACHIEVEMENT_2_ID";
-    public static string ACH_3 = "ACHIEVEMENT_2_ID";
+    public static string ACH_3 = "ACHIEVEMENT_3_ID";
     public static string ACH_4 = "ACHIEVEMENT_4_ID";
     public static string ACH_5 = "ACHIEVEMENT_5_ID";
 
@@ -169,7 +171,7 @@ public class GSConfig : MonoBehaviour
     {
         // Missing keys count as 1. For example, distance 120, coins 45 and gems 3 give "120_45_3".
         var strdata = PlayerPrefs.GetInt("bestDistance", 1) + "_" +
-                      PlayerPrefs.GetInt("totalCoins", 1) + "_" +
+                      PlayerPrefs.GetInt("_TotalCoins", 1) + "_" +
                       PlayerPrefs.GetInt("totalGems", 1);
 
         var data = System.Text.Encoding.UTF8.GetBytes(strdata);
@@ -178,7 +180,7 @@ public class GSConfig : MonoBehaviour
         // 45 Coins, 3 Total Gems". On a conflict, the most recently modified snapshot wins.
         PlayGameServices.saveSnapshot("trainsimSavedKey", true, data, (PlayerPrefs.GetInt("bestDistance", 1) +
                                                                        " Best Distance, "
-                                                                       + PlayerPrefs.GetInt("totalCoins", 1) +
+                                                                       + PlayerPrefs.GetInt("_TotalCoins", 1) +
                                                                        " Coins, " +
                                                                        PlayerPrefs.GetInt("totalGems", 1) +
                                                                        " Total Gems"),

@@ -115,6 +115,14 @@ public class MenuHandler : MonoBehaviour
 
     void CheckSignInState()
     {
+        if (PlayGameServices.isSignedIn())
+        {
+            OnSignedInResponse();
+        }
+        else
+        {
+            OnSignedOutResponse();
+        }
     }
 
     /// <summary>
