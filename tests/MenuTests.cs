@@ -63,6 +63,10 @@ public class MenuTests : Run
         Type("OnBtnClick Btn_Freerome");
         Assert.Equal("F_Upgrade", SceneManager.loadedScene);
         Assert.True(MenuHandler.freemode);
+        Type("OnBtnClick Btn_NextUpgrade");
+        Type("OnBtnClick Btn_Play");
+        Assert.Equal("Free_Game", SceneManager.loadedScene);
+        Assert.Equal(1, StaticVariables.sv_icurrentCar);
     }
 
     [Fact]
