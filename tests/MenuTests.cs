@@ -21,9 +21,11 @@ public class MenuTests : Run
         Assert.True(PlusButtonsAPIExample.mee.buttonsShown);
         Assert.True(GSConfig.isSignG);
 
+        Prime31.PlayGameServices.signedIn = false;
         Type("OnBtnClick Btn_Play");
         Type("OnBtnClick Btn_UpBack");
         Assert.Equal("F_Menu", SceneManager.loadedScene);
+        Assert.False(Prime31.PlayGameServices.isSignedIn());
         Assert.Single(SceneManager.objects, o => o.GetComponent<SoundsHandler>());
     }
 
