@@ -80,7 +80,7 @@ public class UpgradeManager : MonoBehaviour
         }
 
         // Sound status becomes the listener volume, so 0 mutes and 1 is full volume.
-        AudioListener.volume = (float)StaticVariables.iSoundStatus;
+        AudioListener.volume = StaticVariables.iSoundStatus;
 
         if (SoundsHandler.Instance)
         {
