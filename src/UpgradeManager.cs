@@ -322,11 +322,11 @@ public class UpgradeManager : MonoBehaviour
         // Navigation stops at 35, so each needs at least 36 entries.
         mg_Vehicles[mi_VehicleID].SetActive(true);
 
-        char[] chartofind = StaticVariables.strUnlockedVehicles.ToCharArray();
-        Debug.Log(chartofind.Length);
+        char[] unlockFlags = StaticVariables.strUnlockedVehicles.ToCharArray();
+        Debug.Log(unlockFlags.Length);
         // A '1' at the vehicle's index means owned. Vehicle 1 is the only locked one offered
         // through sharing rather than coins.
-        if (chartofind[mi_VehicleID] == '1')
+        if (unlockFlags[mi_VehicleID] == '1')
         {
             mg_BtnPlay.SetActive(true);
             mg_BtnBuy.SetActive(false);
