@@ -6,10 +6,6 @@ using UnityEngine.SceneManagement;
 
 public class GSConfig : MonoBehaviour
 {
-    public GSConfig()
-    {
-    }
-
     private void Awake()
     {
         // Each Awake overwrites the static reference, so the last instance to wake is the one
